@@ -24,12 +24,12 @@ public class JobTests : GameTest
 	public void SoundButtonsMuteAndTheMissionFollows()
 	{
 		Do("click MenuManager.soundOn");
-		Assert.True(GameObject.Find("cam").GetComponent<AudioSource>().mute && On("S_off") && !On("S_on"));
+		Assert.True(Script<AudioSource>().mute && On("S_off") && !On("S_on"));
 		Assert.Equal(1, Pref("sound"));
 		Do("load 3");
-		Assert.True(GameObject.Find("cam").GetComponent<AudioSource>().mute);
+		Assert.True(Script<AudioSource>().mute);
 		Do("load 0", "click MenuManager.soundOff");
-		Assert.False(GameObject.Find("cam").GetComponent<AudioSource>().mute);
+		Assert.False(Script<AudioSource>().mute);
 		Assert.Equal(0, Pref("sound"));
 	}
 
@@ -106,7 +106,7 @@ public class JobTests : GameTest
 		Assert.Equal("Agent, clear the compound and reach the exit.", Text("desc"));
 		Do("click GameManager.automaticstart");
 		Assert.True(On("desc1") && !On("descpannel") && GameObject.Find("VisibleBodyy") == null);
-		Assert.True(GameObject.Find("redar").GetComponent<RadarSystem>().enabled);
+		Assert.True(Script<RadarSystem>().enabled);
 		Do("click GameManager.OK1");
 		Assert.True(On("Gameplay0") && On("desc3") && !On("desc1"));
 	}
@@ -136,7 +136,7 @@ public class JobTests : GameTest
 		Assert.Equal(scene == 2, On("hackingPannel"));
 		Do("wait 8");
 		Assert.True(On("winPannel"));
-		Assert.Equal(clip, GameObject.Find("publicAnimation").GetComponent<Animation>().clip);
+		Assert.Equal(clip, Script<Animation>().clip);
 		Assert.Equal(hackingText, Text("hackingTxt"));
 		Assert.Equal(scene == 1 ? 1 : 0, Pref("leval"));
 		Assert.Equal(scene == 1 ? 10000 : 20000, Pref("reward"));

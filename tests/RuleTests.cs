@@ -65,7 +65,7 @@ public class RuleTests : GameTest
 	{
 		PlayerPrefs.SetInt("sound", sound);
 		Do("load 0");
-		Assert.Equal((soundOnShown, soundOffShown, mute), (On("S_on"), On("S_off"), GameObject.Find("cam").GetComponent<AudioSource>().mute));
+		Assert.Equal((soundOnShown, soundOffShown, mute), (On("S_on"), On("S_off"), Script<AudioSource>().mute));
 	}
 
 	[Theory]
@@ -92,10 +92,10 @@ public class RuleTests : GameTest
 		PlayerPrefs.SetInt("celebrate", 0);
 		publicAnimation.celebaration = true;
 		Do("wait 0.1");
-		Assert.Equal("idle", GameObject.Find("publicAnimation").GetComponent<Animation>().clip);
+		Assert.Equal("idle", Script<Animation>().clip);
 		PlayerPrefs.SetInt("celebrate", 1);
 		Do("wait 0.1");
-		Assert.Equal("celebration3", GameObject.Find("publicAnimation").GetComponent<Animation>().clip);
+		Assert.Equal("celebration3", Script<Animation>().clip);
 	}
 
 	[Fact]
