@@ -83,6 +83,7 @@ public class GameManager : MonoBehaviour {
 
 		StartCoroutine (TypeText ());
 		kill=0;
+		endpoint = false;
 		enemyKilled.text = kill.ToString (); 
 
 

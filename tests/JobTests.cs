@@ -124,6 +124,9 @@ public class JobTests : GameTest
 		Assert.Equal("(-1.00, 0.00, 0.00)", GameObject.Find("Arrow").transform.forward.ToString());
 		Do("click GameManager.OK2", "move Player 0 0 39", "wait 2.1");
 		Assert.True(On("Endingcam") && !On("finish") && !On("players0") && On("pickbtn"));
+		Do("load 1", "click GameManager.Enemykilled", "click GameManager.Enemykilled", "click GameManager.Enemykilled",
+			"wait 1.1", "click GameManager.restart", "move Player 0 0 40", "wait 2.1");
+		Assert.False(On("Endingcam") || On("pickbtn"));
 	}
 
 	[Theory]
