@@ -14,6 +14,7 @@ public class MissionControl : MonoBehaviour
     /// </summary>
     public static bool reached, allkilled = false;
     public Slider bombdiffuse;
+    private bool diffusing;
     #endregion
 
     #region Default Functions
@@ -37,8 +38,8 @@ public class MissionControl : MonoBehaviour
             pickbtn.SetActive(true);
         }
 
-        // GetKey is true on every frame the key is down, so each such frame starts another
-        // coroutine.
+        // GetKey is true on every frame the key is down; diffusing keeps one coroutine running at
+        // a time.
         if (CF2Input.GetKey(KeyCode.F))
         {
             if (allkilled)
@@ -49,13 +50,13 @@ public class MissionControl : MonoBehaviour
                     GameManager.win = true;
                 }
 
-                if (bombdiffuse)
+                if (bombdiffuse && !diffusing)
                 {
                     bombdiffuse.gameObject.SetActive(true);
                     StartCoroutine(bombdiffusee());
                 }
             }
-            else
+            else if (description)
             {
                 description.SetActive(true);
             }
@@ -71,12 +72,14 @@ public class MissionControl : MonoBehaviour
     /// </summary>
     IEnumerator bombdiffusee()
     {
+        diffusing = true;
         if(bombdiffuse.value == 100f)
         {
             GameManager.win = true;
         }
         yield return new WaitForSeconds(0.25f);
         bombdiffuse.value += 5;
+        diffusing = false;
     }
     #endregion
 }

@@ -151,9 +151,10 @@ public class JobTests : GameTest
 	{
 		Do("load 2", "key F");
 		Assert.True(On("description"));
-		Do("click GameManager.Enemykilled", "click GameManager.Enemykilled", "click GameManager.Enemykilled", "key F 1");
+		Do("click GameManager.Enemykilled", "click GameManager.Enemykilled", "click GameManager.Enemykilled", "key F 0.65");
+		Assert.Equal(10f, Script<MissionControl>().bombdiffuse.value);
+		Do("key F 5", "wait 2.1");
 		Assert.Equal(100f, Script<MissionControl>().bombdiffuse.value);
-		Do("wait 2.1");
 		Assert.True(On("winPannel"));
 	}
 
