@@ -119,10 +119,6 @@ public class store : MonoBehaviour
 					previous.SetActive (true);
 					next.SetActive (true);
 				} 
-				else 
-				{
-					gun = gun;
-				}
 			}
 	}
 
@@ -145,10 +141,6 @@ public class store : MonoBehaviour
 						previous.SetActive(true);
 						next.SetActive(true);
 					} 
-					else 
-					{
-						gun = gun;	
-					}
 				}		
 
 	}

@@ -170,7 +170,7 @@ public class timer : MonoBehaviour
 				minutes.text = Mathf.Floor (Timer / 60).ToString ("00:");
 				seconds.text = Mathf.Floor (Timer % 60).ToString ("00");
 				mint = Mathf.Floor (Timer / 60);
-				sec = Mathf.Floor (Timer % 60);;
+				sec = Mathf.Floor (Timer % 60);
 			}
 
 
