@@ -155,7 +155,7 @@ public class GameManager : MonoBehaviour {
 		desc1.SetActive (true);
 
 		Destroy (VisibleBodyy);
-		redar.gameObject.GetComponent<RadarSystem> ().enabled = true;
+		redar.GetComponent<RadarSystem> ().enabled = true;
 	
 	}
 	public void Enemykilled()
@@ -186,7 +186,7 @@ public class GameManager : MonoBehaviour {
 		Time.timeScale = 0f;
 		loosePannel.SetActive (true);
 
-		redar.gameObject.GetComponent<RadarSystem> ().enabled = false;
+		redar.GetComponent<RadarSystem> ().enabled = false;
 		gameplay.SetActive (false);
 		desc4.SetActive (false);
 		AdsManager.Instance.showApplovinAndUnity ();
@@ -203,7 +203,7 @@ public class GameManager : MonoBehaviour {
 		Time.timeScale = 0f;
 		winPannel.SetActive (true);
 
-		redar.gameObject.GetComponent<RadarSystem> ().enabled = false;
+		redar.GetComponent<RadarSystem> ().enabled = false;
 		gameplay.SetActive (false);
 		desc4.SetActive (false);
 
@@ -272,7 +272,7 @@ public class GameManager : MonoBehaviour {
 			}
 			gameplay.SetActive (false);
 			desc4.SetActive (false);
-			redar.gameObject.GetComponent<RadarSystem> ().enabled = false;
+			redar.GetComponent<RadarSystem> ().enabled = false;
 			Endingcam.SetActive (true);
 			endingpoint.SetActive (false);
 			VisibleBoddy1.SetActive (true);
@@ -347,7 +347,7 @@ public class GameManager : MonoBehaviour {
 		// With timeScale 0, WaitForSeconds coroutines and Invoke calls are held until resume.
 		Time.timeScale = 0f;
 		PausePannel.SetActive (true);
-		redar.gameObject.GetComponent<RadarSystem> ().enabled = false;
+		redar.GetComponent<RadarSystem> ().enabled = false;
 		gameplay.SetActive (false);
 		AdsManager.Instance.showHeyzapAndApplovin ();
 	}
@@ -355,7 +355,7 @@ public class GameManager : MonoBehaviour {
 	{
 		Time.timeScale = 1f;
 		PausePannel.SetActive (false);
-		redar.gameObject.GetComponent<RadarSystem> ().enabled = true;
+		redar.GetComponent<RadarSystem> ().enabled = true;
 		gameplay.SetActive (true);
 	}
 	public void restart()

@@ -32,7 +32,6 @@ namespace UnityEngine
 			SceneManager.objects.Add(this);
 		}
 
-		public GameObject gameObject => this;
 		public bool activeInHierarchy => active && !destroyed;
 		public void SetActive(bool value) => active = value;
 
