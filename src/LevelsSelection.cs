@@ -10,17 +10,17 @@ public class LevelsSelection : MonoBehaviour {
 	public GameObject next;
 
 	public GameObject[] levels;
-	int get;
+	int unlocked;
 	int lvl;
 	// Use this for initialization
 	void Start () {
 		lvl = 0;
 		previous.SetActive (false);
-		get = PlayerPrefs.GetInt ("leval");
+		unlocked = PlayerPrefs.GetInt ("leval");
 
 		// Levels 0 to leval are unlocked, capped by locks.Length. A fresh save (leval 0) unlocks
 		// only the first level.
-		for (int i = 0; i <= get && i < locks.Length; i++) {
+		for (int i = 0; i <= unlocked && i < locks.Length; i++) {
 			locks [i].SetActive (false);
 		}
 
